@@ -113,6 +113,22 @@ namespace DS5Lib
         }
     }
     
+    [GuidAttribute("3467A715-7BAD-44FF-BC7A-98F6601B837F")]
+    [ComImportAttribute()]
+    [CoClassAttribute(typeof(ApplicationClass))]
+    public interface Application : IApplication, _IApplicationEvents_Event
+    {
+    }
+    
+    [ComEventInterfaceAttribute(typeof(_IApplicationEvents), typeof(_IApplicationEvents_EventProvider))]
+    [ComVisibleAttribute(false)]
+    public interface _IApplicationEvents_Event
+    {
+        event _IApplicationEvents_OnDS5AddedEventHandler OnDS5Added;
+        
+        event _IApplicationEvents_OnDS5RemovedEventHandler OnDS5Removed;
+    }
+    
     /// <summary>
     /// TypeLibrary:Coclass Application
     /// </summary>
@@ -137,6 +153,10 @@ namespace DS5Lib
         [MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         [return: MarshalAs(UnmanagedType.IDispatch)]
         public virtual extern object Device([In] [MarshalAs(UnmanagedType.Struct)] object ident);
+
+        public virtual extern event _IApplicationEvents_OnDS5AddedEventHandler OnDS5Added;
+        
+        public virtual extern event _IApplicationEvents_OnDS5RemovedEventHandler OnDS5Removed;
     }
     
     /// <summary>
@@ -252,6 +272,13 @@ namespace DS5Lib
     }
     
     
+    [GuidAttribute("2C7D0096-683C-4455-99F3-887CB55BB923")]
+    [ComImportAttribute()]
+    [CoClassAttribute(typeof(ControlClass))]
+    public interface Control : IControl
+    {
+    }
+    
     /// <summary>
     /// TypeLibrary:Coclass Control
     /// </summary>
@@ -320,15 +347,20 @@ namespace DS5Lib
         void CyclePort();
     }
 
-    [GuidAttribute("6CCE0899-C503-414A-AC47-4208F55D7EE3")]
-    [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsDual)]
-    [TypeLibTypeAttribute(((short)(4160)))]
-    public interface IFirmwareUpdate
+    [GuidAttribute("4CF48228-6E08-4057-868B-CB80CDC97259")]
+    [ComImportAttribute()]
+    [CoClassAttribute(typeof(DeviceClass))]
+    public interface Device : IDevice, _IDeviceEvents_Event
     {
+    }
+    
+    [ComEventInterfaceAttribute(typeof(_IDeviceEvents), typeof(_IDeviceEvents_EventProvider))]
+    [ComVisibleAttribute(false)]
+    public interface _IDeviceEvents_Event
+    {
+        event _IDeviceEvents_DisconnectedEventHandler Disconnected;
         
-        [DispIdAttribute(2)]
-        [MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void ProgramDevice();
+        event _IDeviceEvents_ChangedEventHandler Changed;
     }
     
     /// <summary>
@@ -349,6 +381,10 @@ namespace DS5Lib
         [DispIdAttribute(15)]
         [MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void CyclePort();
+
+        public virtual extern event _IDeviceEvents_DisconnectedEventHandler Disconnected;
+        
+        public virtual extern event _IDeviceEvents_ChangedEventHandler Changed;
     }
 
     /// <summary>
@@ -423,6 +459,22 @@ namespace DS5Lib
         enOR50mA = 2,
     }
 
+    [GuidAttribute("1E036778-C847-46A5-BACA-857CE950E4FA")]
+    [ComImportAttribute()]
+    [CoClassAttribute(typeof(FirmwareUpdateClass))]
+    public interface FirmwareUpdate : IFirmwareUpdate, _IFirmwareUpdateEvents_Event
+    {
+    }
+    
+    [ComEventInterfaceAttribute(typeof(_IFirmwareUpdateEvents), typeof(_IFirmwareUpdateEvents_EventProvider))]
+    [ComVisibleAttribute(false)]
+    public interface _IFirmwareUpdateEvents_Event
+    {
+        event _IFirmwareUpdateEvents_OnProgressEventHandler OnProgress;
+        
+        event _IFirmwareUpdateEvents_OnCompleteEventHandler OnComplete;
+    }
+    
     [ComImportAttribute()]
     [GuidAttribute("6CCE0899-C503-414A-AC47-4208F55D7EE3")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
@@ -437,6 +489,10 @@ namespace DS5Lib
         [DispIdAttribute(2)]
         [MethodImplAttribute(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         public virtual extern void ProgramDevice();
+
+        public virtual extern event _IFirmwareUpdateEvents_OnProgressEventHandler OnProgress;
+        
+        public virtual extern event _IFirmwareUpdateEvents_OnCompleteEventHandler OnComplete;
     }
 
 }
