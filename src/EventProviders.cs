@@ -3,8 +3,8 @@ namespace DS5Lib
     using System.Runtime.InteropServices;
     using System.Threading;
 
-    // The other halves of the event providers in Interop.DS5Lib.2.cs: the interface events, and
-    // the teardown that Dispose calls.
+    // The other halves of the event providers in EventProviders.Connections.cs: the interface
+    // events, and the teardown that Dispose calls.
     sealed internal partial class _IDeviceEvents_EventProvider
     {
         event _IDeviceEvents_DisconnectedEventHandler _IDeviceEvents_Event.Disconnected
