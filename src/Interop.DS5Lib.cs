@@ -91,18 +91,18 @@ namespace DS5Lib
         /// Progress arguments pass through untouched as received from COM. The three object values
         /// are VARIANTs whose types are decided by the COM source.
         /// </summary>
-        public void OnProgress(object a, object b, object c, bool d)
+        public void OnProgress(object stage, object max_stages, object stage_description, bool status)
         {
             if (this.m_OnProgressDelegate != null)
             {
-                this.m_OnProgressDelegate(a, b, c, d);
+                this.m_OnProgressDelegate(stage, max_stages, stage_description, status);
             }
         }
-        public void OnComplete(bool a)
+        public void OnComplete(bool status)
         {
             if (this.m_OnCompleteDelegate != null)
             {
-                this.m_OnCompleteDelegate(a);
+                this.m_OnCompleteDelegate(status);
             }
         }
         internal _IFirmwareUpdateEvents_SinkHelper()
