@@ -25,7 +25,7 @@ namespace DS5Lib
             // This FindConnectionPoint signature turns a failing HRESULT into an exception.
             // m_ConnectionPoint then stays null, so the next add retries Init.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -187,7 +187,7 @@ namespace DS5Lib
             IConnectionPoint point;
             Guid g = new Guid(new byte[] { 0x4f, 220, 0x2d, 0xc2, 0xa2, 0x48, 0x24, 0x44, 0x83, 0xdf, 0x87, 2, 0x8a, 0xb6, 0x30, 200 });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
@@ -334,7 +334,7 @@ namespace DS5Lib
             IConnectionPoint point;
             Guid g = new Guid(new byte[] { 0xb8, 90, 0xda, 0xe5, 0x75, 180, 30, 0x4f, 0x84, 0xb0, 0xef, 0xe3, 0x80, 0x87, 0x9f, 12 });
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out point);
-            this.m_ConnectionPoint = (IConnectionPoint) point;
+            this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
 
