@@ -226,7 +226,7 @@ namespace DS5Lib {
     /// </summary>
     [GuidAttribute("C22DDC4F-48A2-4424-83DF-87028AB630C8")]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeLibTypeAttribute(((System.Int16)(TypeLibTypeFlags.FDispatchable)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface _IFirmwareUpdateEvents {
         
@@ -250,7 +250,7 @@ namespace DS5Lib {
     /// change.
     /// </summary>
     [GuidAttribute("1E036778-C847-46A5-BACA-857CE950E4FA")]
-    [TypeLibTypeAttribute(((System.Int16)(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface IFirmwareUpdate {
 
@@ -264,7 +264,7 @@ namespace DS5Lib {
     /// </summary>
     [GuidAttribute("E5DA5AB8-B475-4F1E-84B0-EFE380879F0C")]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeLibTypeAttribute(((System.Int16)(TypeLibTypeFlags.FDispatchable)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface _IApplicationEvents {
         
@@ -280,7 +280,7 @@ namespace DS5Lib {
     /// </summary>
     [GuidAttribute("10BA5CB3-FEBE-4FA0-89EC-0F5F2C7C2EA6")]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsIDispatch)]
-    [TypeLibTypeAttribute(((System.Int16)(TypeLibTypeFlags.FDispatchable)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDispatchable)]
     [ComImport()]
     public interface _IDeviceEvents {
         

@@ -54,7 +54,7 @@ namespace DS5Lib
     [GuidAttribute("3467A715-7BAD-44FF-BC7A-98F6601B837F")]
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsDual)]
-    [TypeLibTypeAttribute(((short)(4160)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IApplication
     {
         
@@ -136,7 +136,7 @@ namespace DS5Lib
     [GuidAttribute("C8E43EAA-E210-4BB8-91A9-0167C1A580F1")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComSourceInterfaces("DS5Lib._IApplicationEvents\0\0")]
-    [TypeLibTypeAttribute(((short)(2)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     public class ApplicationClass : IApplication, Application, _IApplicationEvents_Event
     {
         
@@ -206,7 +206,7 @@ namespace DS5Lib
     [GuidAttribute("B9BCFE51-B073-4B7A-BBB2-123D0969AAEF")]
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsDual)]
-    [TypeLibTypeAttribute(((short)(4160)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ICollection : System.Collections.IEnumerable
     {
         /// <summary>
@@ -257,7 +257,7 @@ namespace DS5Lib
     [GuidAttribute("2C7D0096-683C-4455-99F3-887CB55BB923")]
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsDual)]
-    [TypeLibTypeAttribute(((short)(4160)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IControl
     {
         
@@ -285,7 +285,7 @@ namespace DS5Lib
     [ComImportAttribute()]
     [GuidAttribute("975FCB54-6FD5-4128-8F5D-ED5965459653")]
     [ClassInterfaceAttribute(ClassInterfaceType.None)]
-    [TypeLibTypeAttribute(((short)(2)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     public class ControlClass : IControl, Control, IPersistStream
     {
         
@@ -325,7 +325,7 @@ namespace DS5Lib
     [GuidAttribute("4CF48228-6E08-4057-868B-CB80CDC97259")]
     [ComImportAttribute()]
     [InterfaceTypeAttribute(ComInterfaceType.InterfaceIsDual)]
-    [TypeLibTypeAttribute(((short)(4160)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IDevice
     {
         
