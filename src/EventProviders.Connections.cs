@@ -20,8 +20,8 @@ namespace DS5Lib
         private void Init()
         {
             IConnectionPoint point;
-            // These 16 bytes form the interface ID of the event source looked up in the container.
-            Guid g = new Guid(new byte[] { 0xb3, 0x5c, 0xba, 0x10, 190, 0xfe, 160, 0x4f, 0x89, 0xec, 15, 0x5f, 0x2c, 0x7c, 0x2e, 0xa6 });
+            // The interface ID of the event source, looked up in the container.
+            Guid g = typeof(_IDeviceEvents).GUID;
             // This FindConnectionPoint signature turns a failing HRESULT into an exception.
             // m_ConnectionPoint then stays null, so the next add retries Init.
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out point);
@@ -185,7 +185,7 @@ namespace DS5Lib
         private void Init()
         {
             IConnectionPoint point;
-            Guid g = new Guid(new byte[] { 0x4f, 220, 0x2d, 0xc2, 0xa2, 0x48, 0x24, 0x44, 0x83, 0xdf, 0x87, 2, 0x8a, 0xb6, 0x30, 200 });
+            Guid g = typeof(_IFirmwareUpdateEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out point);
             this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
@@ -332,7 +332,7 @@ namespace DS5Lib
         private void Init()
         {
             IConnectionPoint point;
-            Guid g = new Guid(new byte[] { 0xb8, 90, 0xda, 0xe5, 0x75, 180, 30, 0x4f, 0x84, 0xb0, 0xef, 0xe3, 0x80, 0x87, 0x9f, 12 });
+            Guid g = typeof(_IApplicationEvents).GUID;
             this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out point);
             this.m_ConnectionPoint = point;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
